@@ -74,7 +74,7 @@ namespace PlugIns
         writeiftrue(number);
       }
       else
-        writeiftrue(number);
+        writeiffalse(number);
       // Closes the file before the next case opens another.
       ct.close();
     }

@@ -22,7 +22,7 @@ using System.IO;				// needed for StreamReader
 // - close()                    // must close file when finished using Toker
 // - fillBuffer()               // Fetches new contents of file and splits lines into tokens
 
-namespace PlugIns {
+namespace Tokenizer {
     public class CToker
     {
         private StreamReader ts = null;                 //Object of StreamReader.

@@ -1,0 +1,3 @@
+/* a comment
+   over two lines */
+x = y * 2;
