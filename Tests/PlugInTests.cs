@@ -17,6 +17,8 @@ namespace Tests
             while (!Directory.Exists(Path.Combine(harness, "TestHarness")))
                 harness = Path.GetDirectoryName(harness.TrimEnd('/', '\\'));
             harness = Path.Combine(harness, "TestHarness");
+            string log = Path.Combine(harness, "bin", "Debug", "net10.0", FileLogger.FileName);
+            File.Delete(log);
 
             string output = Run.Dotnet("run", "--no-build", "--project", harness);
 
@@ -25,8 +27,7 @@ namespace Tests
             Assert.DoesNotContain("Failed", output);
             for (int number = 1; number <= 3; number++)
                 Assert.Contains("Test Case " + number + " Succeeded", output);
-            string log = File.ReadAllText(Path.Combine(harness, "bin", "Debug", "net10.0", FileLogger.FileName));
-            Assert.Contains("Test Case 3 Succeeded", log);
+            Assert.Contains("Test Case 3 Succeeded", File.ReadAllText(log));
         }
 
         [Fact]
