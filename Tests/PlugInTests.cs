@@ -31,6 +31,15 @@ namespace Tests
         }
 
         [Fact]
+        public void PlugIn1_FailsWhenItsVectorsRunOut()
+        {
+            var plugIn = new PlugIn1();
+            plugIn.tvg.Next(Path.Combine(Path.GetTempPath(), "no-such-dir", "elems.xml"));
+
+            Assert.False(plugIn.test());
+        }
+
+        [Fact]
         public void NextInt_GivesEachValueFrom1ToRangeLess1Once_ThenStartsAgain()
         {
             var vectors = new TestVector();

@@ -14,6 +14,18 @@ namespace Tests
             return path;
         }
 
+        static List<string> Tokens(string text)
+        {
+            var toker = new CToker();
+            Assert.True(toker.open(WriteSource(text)));
+            var tokens = new List<string>();
+            string tok;
+            while ((tok = toker.getTok()) != "")
+                tokens.Add(tok);
+            toker.close();
+            return tokens;
+        }
+
         [Fact]
         public void Command_PrintsTokensOneALine_AndSaysWhichFilesItCannotOpen()
         {
@@ -30,16 +42,17 @@ namespace Tests
         [Fact]
         public void GetTok_SplitsWordsAndPunctuation_KeepsCommentsWhole_AndEndsEachLine()
         {
-            var toker = new CToker();
-            Assert.True(toker.open(WriteSource("a=f(b); // see\n/* two\n   lines */ c\n")));
-            var tokens = new List<string>();
-            string tok;
-            while ((tok = toker.getTok()) != "")
-                tokens.Add(tok);
-            toker.close();
-
             Assert.Equal(new[] { "a", "=", "f", "(", "b", ")", ";", "//  see ", "\n",
-                                 "/* two", "\n", "lines */", "c", "\n" }, tokens);
+                                 "/* two", "\n", "lines */", "c", "\n" }, Tokens("a=f(b); // see\n/* two\n   lines */ c\n"));
+        }
+
+        [Fact]
+        public void GetTok_SplitsCodeFromCommentsThatTouchIt_AndReadsPastBlankCommentLinesAndMarkersInLineComments()
+        {
+            Assert.Equal(new[] { "x", ";", "//  a ", "\n" }, Tokens("x;// a\n"));
+            Assert.Equal(new[] { "x", ";", "/* a */", "y", "\n" }, Tokens("x;/* a */y\n"));
+            Assert.Equal(new[] { "/* a", "\n", "\n", "b */", "\n", "x", "\n" }, Tokens("/* a\n\nb */\nx\n"));
+            Assert.Equal(new[] { "//  'a ", "\n", "//  /* b ", "\n", "x", "\n" }, Tokens("// 'a\n// /* b\nx\n"));
         }
 
         [Fact]

@@ -95,6 +95,7 @@ namespace PlugIns
           if (ct.open(nextcase) == false)
           {
             msg = "Can't open file " + nextcase;
+            testresult = false;
             con.write("\n" + msg + "\n");
             file.write("\n" + msg + "\n");
           }
@@ -110,11 +111,12 @@ namespace PlugIns
       }
       catch (Exception exc)
       {
+        testresult = false;
         con.write("Exception thrown in Plugin1.cs " + exc.Message + exc.StackTrace);
         file.write("Exception thrown in Plugin1.cs " + exc.Message + exc.StackTrace);
       }
-      // testresult is only ever set to false, so one failing case fails the whole run. A file that
-      // can't be opened leaves it unchanged.
+      // testresult is only ever set to false, so one failing case, a file that can't be opened (as
+      // when the vectors run out) or an exception fails the whole run.
       return testresult;
     }
   }

@@ -50,8 +50,9 @@ namespace Tokenizer {
             try
             {
                 // A second open without close replaces the reader without closing the earlier one;
-                // the token buffer and comment state are kept.
+                // the token buffer is kept, but a comment or quote left open by the last file ends.
                 ts = new StreamReader(fileName);        //Assign the address opened to ts.
+                comment = quote = false;
             }
             catch (Exception)
             {
@@ -137,11 +138,13 @@ namespace Tokenizer {
         {
             /// <summary>
             /// when the comment was already opened, then have to exit not to open over again.
+            /// A marker after code in the piece starts nothing yet: the code is tokenized first,
+            /// and the marker is taken once it leads the piece.
             /// </summary>
-            if (!comment && !quote)
+            if (!comment && !quote && !cplusplus && i == 0)
                 if (temp[i + 1] == '/')
                 {
-                    // Everything from "//" onward in this piece is saved, and writeback stops the
+                    // The whole piece, which starts with "//", is saved, and writeback stops the
                     // piece from also being split into punctuation tokens.
                     strcplus += temp;                                                     //Assign previous line to strcplus to save that.
                     strcplus += " ";                                                      //add space " ".
@@ -160,9 +163,9 @@ namespace Tokenizer {
         /// </summary>
         private void setquote()
         {
-            // Quote marks inside a block comment do not start a quoted string, so an apostrophe in
+            // Quote marks inside a comment do not start a quoted string, so an apostrophe in
             // comment text leaves the quote state alone.
-            if (comment)
+            if (comment || cplusplus)
                 return;
             if (!quote)
                 quote = true;
@@ -183,7 +186,7 @@ namespace Tokenizer {
             if (comment && temp[i + 1] == '/'){
                 comment = false;
                 i = i + 1;
-                strcomment += temp;
+                strcomment += temp.Remove(i + 1);
                 tokBuffer.Add(strcomment);
                 strcomment = "";
                 temp = temp.Remove(0, i+1);
@@ -221,9 +224,9 @@ namespace Tokenizer {
                 tokBuffer.Add(strcplus);
                 strcplus = "";
             }
-            if (comment) {
-                // A block comment still open at line end is flushed as one token per line, but the
-                // comment flag stays set so the next line continues it.
+            if (comment && strcomment != "") {
+                // A block comment still open at line end is flushed as one token per line (a blank
+                // line gives none), but the comment flag stays set so the next line continues it.
                 tokBuffer.Add(strcomment.Trim());
                 strcomment = "";
             }
