@@ -1,4 +1,4 @@
-namespace ITestVector
+namespace PlugIns
 {
     /// <summary>
     /// A source of test vectors: random numbers, and test cases read from a file.

@@ -11,7 +11,7 @@ namespace PlugIns
         /// Always returns true, so this plug-in always reports itself available.
         /// </summary>
         public bool test() => true;
-        public ITestVector.ITestVector tvg = new TestVector();
+        public ITestVector tvg = new TestVector();
         public ITestResult con = new ConsoleLogger();
         public ITestResult file = new FileLogger();
         public ITestResult mem = new MemoryLogger();

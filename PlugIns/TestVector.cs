@@ -1,11 +1,10 @@
 using System;
 using System.Xml;
 using System.Collections;
-using ITestVector;
 
 namespace PlugIns 
 {
-	public class TestVector : ITestVector.ITestVector
+	public class TestVector : ITestVector
 	{
 		int loopcount = 0;
 		int countstring = 0;
