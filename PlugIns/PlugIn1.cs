@@ -82,7 +82,7 @@ namespace PlugIns
     {
       try
       {
-        for (int i1 = 0; i1 < 3; i1++)
+        for (int i = 0; i < 3; i++)
         {
           // The test-vector source yields pairs in order: file name first, then its expected token
           // list.

@@ -83,7 +83,7 @@ namespace Tokenizer {
             catch (Exception e){
                 // On a read error the message is put in tok but false is still returned, so
                 // callers see it as end of input.
-                tok = e.Message.ToString();
+                tok = e.Message;
                 return false;
             }
         }
