@@ -17,7 +17,7 @@ namespace PlugIns
       
       for(int i = 0;i<10;i++)
       {
-        // Next(10) yields values from 0 to 9.
+        // Next(10) yields values from 1 to 9, since the generator redraws zero.
         x = tvg.Next(10);
 
         con.write(x.ToString()+"\t");
